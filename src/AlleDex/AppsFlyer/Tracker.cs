@@ -8,13 +8,18 @@ using AppsFlyerLib;
 
 namespace AppsFlyerModule
 {
+    [Version(0x1000000), ExclusiveTo(typeof(Tracker))]
+    internal interface ITrackerClass
+    {
+    };
+
     [Windows.Foundation.Metadata.Guid(3564565738u, 57074, 21907, 114, 158, 117, 135, 129, 206, 76, 250), Version(0x1000000), ExclusiveTo(typeof(Tracker))]
     internal interface ITrackerStatic
     {
         void Initialize([In] String appId, [In] String devKey);
         void SetUserId([In] String userId);
         IAsyncOperation<String> GetConversionDataAsync();
-        void TrackEventAsync([In] String eventName, [In] IMap<String, Object> eventValues, [In] Callback callback);
+        void TrackEventAsync([In] String eventName, [In] IDictionary<String, Object> eventValues, [In] Callback callback);
     };
 
     [Windows.Foundation.Metadata.Guid(2805434045u, 25172, 21093, 81, 233, 62, 174, 149, 175, 139, 31)]
@@ -62,16 +67,16 @@ namespace AppsFlyerModule
 	[Static(typeof(ITrackerStatic), 0x1000000)]
 	public sealed class Tracker : ITrackerClass, IStringable
     {
-		public extern Tracker();
+		public Tracker() { }
 
-        public static extern IAsyncOperation<String> GetConversionDataAsync();
+        public static IAsyncOperation<String> GetConversionDataAsync() => AppsFlyerBridge.GetConversionDataAsync();
 
-        public static extern void Initialize([In] String appId, [In] String devKey);
+        public static void Initialize([In] String appId, [In] String devKey) => AppsFlyerBridge.Initialize(appId, devKey);
 
-        public static extern void SetUserId([In] String userId);
+        public static void SetUserId([In] String userId) => AppsFlyerBridge.SetUserId(userId);
 
-        public static extern void TrackEventAsync([In] String eventName, [In] IMap<String, Object> eventValues, [In] Callback callback);
+        public static void TrackEventAsync([In] String eventName, [In] IDictionary<String, Object> eventValues, [In] Callback callback) => AppsFlyerBridge.TrackEventAsync(eventName, eventValues, callback);
 
-        extern String IStringable.ToString();
+        String IStringable.ToString() => ToString();
     };
 }
